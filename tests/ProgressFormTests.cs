@@ -89,13 +89,17 @@ namespace ProgressForm.Tests
         [Fact]
         public void QuitFromAnotherThreadClosesTheDialog()
         {
-            bool closed = false;
-            ProgressDialog shown = Run(dialog => dialog.FormClosed += (sender, e) => closed = true, dialog =>
+            int uiThread = 0, closedOn = 0;
+            ProgressDialog shown = Run(dialog =>
+            {
+                uiThread = Thread.CurrentThread.ManagedThreadId;
+                dialog.FormClosed += (sender, e) => closedOn = Thread.CurrentThread.ManagedThreadId;
+            }, dialog =>
             {
                 Thread.Sleep(500);
                 dialog.Quit();
             });
-            Assert.True(closed);
+            Assert.Equal(uiThread, closedOn);
             Assert.False(shown.Visible);
         }
 
