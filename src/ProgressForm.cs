@@ -107,6 +107,7 @@ namespace ProgressForm
         private string _title;
 
         private System.Version _verioninfo;
+        private string _versionFormat;
 
         [DebuggerNonUserCode]
         protected override void Dispose(bool disposing)
@@ -338,7 +339,12 @@ namespace ProgressForm
             set
             {
                 _verioninfo = value;
-                Version.Text = string.Format(Version.Text, value.Major, value.Minor, value.Build, value.Revision);
+                // The label's designer text is the pattern; keep it so the version can be set again.
+                if (_versionFormat == null)
+                {
+                    _versionFormat = Version.Text;
+                }
+                Version.Text = value == null ? string.Empty : string.Format(_versionFormat, value.Major, value.Minor, value.Build, value.Revision);
             }
         }
 

@@ -51,11 +51,14 @@ namespace ProgressForm.Tests
         [Fact]
         public void TitleMessageAndVersionInfoAreShown()
         {
-            string title = null, message = null, version = null;
+            string title = null, message = null, version = null, cleared = null;
             Run(dialog =>
             {
                 dialog.Title = "Payroll";
                 dialog.Message = "Loading employees";
+                dialog.VersionInfo = new Version(1, 2, 3, 4);
+                dialog.VersionInfo = null;
+                cleared = dialog.Version.Text;
                 dialog.VersionInfo = new Version(3, 4, 5, 6);
                 dialog.Shown += (sender, e) =>
                 {
@@ -66,6 +69,7 @@ namespace ProgressForm.Tests
             }, dialog => dialog.Quit());
             Assert.Equal("Payroll", title);
             Assert.Equal("Loading employees", message);
+            Assert.Equal("", cleared);
             Assert.Equal("Version 3.04.5.6", version);
         }
 
