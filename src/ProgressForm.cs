@@ -339,11 +339,6 @@ namespace ProgressForm
             set
             {
                 _verioninfo = value;
-                // The label's designer text is the pattern; keep it so the version can be set again.
-                if (_versionFormat == null)
-                {
-                    _versionFormat = Version.Text;
-                }
                 Version.Text = value == null ? string.Empty : string.Format(_versionFormat, value.Major, value.Minor, value.Build, value.Revision);
             }
         }
@@ -377,6 +372,8 @@ namespace ProgressForm
             // fires when the form is shown.
             Load += Progress_Load;
             InitializeComponent();
+            // The version label's designer text is its pattern; keep it so VersionInfo can be set again.
+            _versionFormat = Version.Text;
             // The spinner starts here, so it is already running when the dialog appears.
             CircularProgressItem1.IsRunning = true;
             CircularProgressItem1.Start();
