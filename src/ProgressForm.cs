@@ -106,7 +106,7 @@ namespace ProgressForm
 
         private string _title;
 
-        private System.Version _verioninfo;
+        private System.Version _versionInfo;
         private string _versionFormat;
 
         [DebuggerNonUserCode]
@@ -335,10 +335,10 @@ namespace ProgressForm
 
         public System.Version VersionInfo
         {
-            get => _verioninfo;
+            get => _versionInfo;
             set
             {
-                _verioninfo = value;
+                _versionInfo = value;
                 Version.Text = value == null ? string.Empty : string.Format(_versionFormat, value.Major, value.Minor, value.Build, value.Revision);
             }
         }
