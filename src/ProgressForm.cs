@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -411,7 +410,6 @@ namespace ProgressForm
 
         private void Progress_Load(object sender, EventArgs e)
         {
-            _ = Assembly.GetExecutingAssembly().GetName().Version;
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             Copyright.Text = "Example Software Co. Copyright ©  2009";
         }
